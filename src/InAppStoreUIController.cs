@@ -5,12 +5,14 @@ public class InAppStoreUIController : MonoBehaviour {
 	public UILabel points;
 	public bool fromFailUI;
 	GameObject failedUI;
+	GameObject iab;
 	// Use this for initialization
 	void Start () {
 		
-		GameObject iab=GameObject.FindGameObjectWithTag("IAB");
+		iab=GameObject.FindGameObjectWithTag("IAB");
 		if(iab!=null)
 		{
+			iab.SendMessage("SetStore",gameObject);
 		}
 		Coins.text=StoreManager.Instance.GetCoinsCount().ToString();
 		points.text=StoreManager.Instance.GetTotalPoints().ToString();
@@ -18,16 +20,17 @@ public class InAppStoreUIController : MonoBehaviour {
 	
 	public void Pack1Pressed()
 	{
+		iab.SendMessage("BuyPack",1);
 	}
 	
 	public void Pack2Pressed()
 	{
-	
+		iab.SendMessage("BuyPack",2);
 	}
 	
 	public void Pack3Pressed()
 	{
-	
+		iab.SendMessage("BuyPack",3);
 	}
 	/// <summary>
 	/// The failure screen calls this so that Back can return to it.

@@ -53,6 +53,7 @@ public class MissionCompleteUIController : CommonUIController {
 		id = Singleton<GameController>.Instance.UnlockNextStage();
 
         closeGift();
+		StartCoroutine(checkGunToUnlock());
 
         root.SetActive(true);
 	}

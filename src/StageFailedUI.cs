@@ -81,6 +81,12 @@ public class StageFailedUI : CommonUIController {
 
     }
 
+    public void StorePressed() {
+        CancelInvoke("runTimer");
+        GameObject store = Instantiate(Resources.Load("InAppStore")) as GameObject;
+        store.SendMessage("openedFromFailedUI", gameObject);
+    }
+
     public void CallingBackFromStore() {
         Invoke("runTimer",1.0f);
     }

@@ -115,19 +115,17 @@ public class WeaponSelectionUI : MonoBehaviour
 	public void BuyPressed()
 	{
 		int price=GetCurrentGunPrice();
-		totalPoints =StoreManager.Instance.GetCoinsCount();
+		int coins=StoreManager.Instance.GetCoinsCount();
 		if(Constants.isSoundOn())
 			audio.PlayOneShot(clickClip);
 		// A balance exactly equal to the price is enough to buy.
-		if(totalPoints-price>=0)
+		if(coins-price>=0)
 		{
 			
 			StoreManager.Instance.DecrementCoins(price);
 			// ShowBuyBtns reads this key to choose between the buy and ammo buttons.
 			PlayerPrefs.SetInt("unlockedGuns"+gunIndex,1);
-	        // Update counts the label down toward this target value.
-	        totalPointsValue=totalPoints-price;
-			totalPointsTimer=true;
+			totalCoinsLbl.text=(coins-price).ToString();
 			buyBtn.SetActive(false);
 			bulletsBuybtn.SetActive(true);
 			setBulletsBuyBtn();
