@@ -73,9 +73,13 @@ public static class Host {
 		Player.Frame();
 	}
 
+	static IEnumerable<Component> Open() {
+		return opened.Where(s => Player.objects.Contains(s.gameObject));
+	}
+
 	// The newest screen still open.
 	public static Component Newest() {
-		return opened.Last(s => Player.objects.Contains(s.gameObject));
+		return Open().Last();
 	}
 
 	static GameObject Keep(string tag) {
@@ -132,8 +136,9 @@ public static class Host {
 				if (f.FieldType == typeof(UILabel) || f.FieldType == typeof(TweenAlpha))
 					f.SetValue(screen, Child(screen.gameObject, f.Name).AddComponent(f.FieldType));
 				else if (f.FieldType == typeof(GameObject)) {
-					f.SetValue(screen, Child(screen.gameObject, f.Name));
-					((GameObject)f.GetValue(screen)).SetActive(false);
+					GameObject blank = Child(screen.gameObject, f.Name);
+					blank.SetActive(false);
+					f.SetValue(screen, blank);
 				}
 				else if (f.FieldType == typeof(AudioClip))
 					f.SetValue(screen, new AudioClip { name = f.Name });
@@ -141,7 +146,7 @@ public static class Host {
 	}
 
 	static void Show() {
-		foreach (Component screen in opened.Where(s => Player.objects.Contains(s.gameObject))) {
+		foreach (Component screen in Open()) {
 			Console.WriteLine(screen.gameObject.name + ":");
 			Show(screen, "  ");
 		}

@@ -7,7 +7,7 @@ public class GameSceneController : MonoBehaviour {
 
 	public int enemiesCount;
 	public int headShotsCount;
-	public int playerhealth = 100;
+	public int playerhealth;
 	public float elapsedTime;
 	public int saveMeCount;
 	public Stage currentStage;
