@@ -120,6 +120,7 @@ public class MissionCompleteUIController : CommonUIController {
 			}
         }
 		
+		Time.timeScale = 1;
 		Application.LoadLevel("StageSelectionScene");
 
 		

@@ -30,7 +30,10 @@ public class MissionCompleteTests : GameTest {
 	[InlineData(3, 3, 2, "MissionSelection", 3)]
 	public void NextGoesByTheUnlockCode(int stage, int unlocked, int code, string scene, int nextStage) {
 		PlayerPrefs.SetInt("unlockedStages1", unlocked);
-		Do("stage " + stage, "load PlaySceneJungleModified", "open MissionComplete", "press NextPressed");
+		Do("stage " + stage, "load PlaySceneJungleModified", "open MissionComplete");
+		Time.timeScale = 0;
+		Do("press NextPressed");
+		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("id " + code + " ", Log);
 		Assert.Equal(scene, LastScene);
 		Assert.Equal(nextStage, Game.selectedStage);
