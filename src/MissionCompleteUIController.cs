@@ -17,7 +17,7 @@ public class MissionCompleteUIController : CommonUIController {
 	public UILabel timeBonus;
 	
 	private  int GameMode = 1;
-    private int id = -1;
+    private int unlockCode = -1;
 
     public GameObject gift;
     public GameObject giftCB;
@@ -30,12 +30,12 @@ public class MissionCompleteUIController : CommonUIController {
 	}
 	void Start() {
 		totalKills.text = gamesceneController.enemiesCount+"";
-		int temp = gamesceneController.currentStage.bonus;
-		bonus.text = temp+"";
+		int stageBonus = gamesceneController.currentStage.bonus;
+		bonus.text = stageBonus+"";
 		coins.text = gamesceneController.currentStage.bonusCoins+"";
 		// Display only: stage bonus plus 5 per headshot, e.g. bonus 100 with 4 headshots shows
 		// 120. Only the stage bonus goes to AddPoints.
-		totalbonus.text = temp + (gamesceneController.headShotsCount)*5+"" ;
+		totalbonus.text = stageBonus + gamesceneController.headShotsCount*5+"" ;
 		health.text = gamesceneController.playerhealth+"";
 		
 
@@ -45,12 +45,12 @@ public class MissionCompleteUIController : CommonUIController {
         timeleft /= 10;
 		timeBonus.text =timeleft.ToString();
 
-		Singleton<StoreManager>.Instance.AddPoints(temp);
+		Singleton<StoreManager>.Instance.AddPoints(stageBonus);
 
 		Singleton<StoreManager>.Instance.AddCoins(gamesceneController.currentStage.bonusCoins+timeleft);
 
 		// Kept for NextPressed, which reads 0, 1 or 2 from this.
-		id = Singleton<GameController>.Instance.UnlockNextStage();
+		unlockCode = Singleton<GameController>.Instance.UnlockNextStage();
 
         closeGift();
 		StartCoroutine(checkGunToUnlock());
@@ -62,10 +62,7 @@ public class MissionCompleteUIController : CommonUIController {
 		
 		yield return new WaitForSeconds(1.0f);
 
-         if(PlayerPrefs.GetInt("unlockedGuns"+Singleton<GameController>.Instance.SelectedMission,0) == 1) {
- 
-        }
-        else {
+         if(PlayerPrefs.GetInt("unlockedGuns"+Singleton<GameController>.Instance.SelectedMission,0) != 1) {
              missionCompleteTex.SetActive(true);
         }            
 
@@ -80,10 +77,10 @@ public class MissionCompleteUIController : CommonUIController {
 	}
 
 	public void NextPressed(){
-		Debug.Log("id "+id+" GameController.Instance.selectedStage  "+Singleton<GameController>.Instance.selectedStage);
+		Debug.Log("id "+unlockCode+" GameController.Instance.selectedStage  "+Singleton<GameController>.Instance.selectedStage);
 		int AddsBought = PlayerPrefs.GetInt("AddsBought",0);
 		// 0 means load next or first stage in current mission	
-		if(id == 0) {
+		if(unlockCode == 0) {
 			int stagenoselected = Singleton<GameController>.Instance.selectedStage+1;
 			// Stage numbers are 1-based, so the last valid stage equals stages.Count. Past it, go
 			// back to mission selection.
@@ -99,12 +96,12 @@ public class MissionCompleteUIController : CommonUIController {
 			}
 		}
         // 1 means loadnext unlocked stage in current mission
-		else if (id == 1) {
+		else if (unlockCode == 1) {
 			Singleton<MissionReader>.Instance.setCurrentStage(Singleton<GameController>.Instance.unlockedStages);
 		}
 
         // 2 means load level select screen
-		else if(id ==2) {
+		else if(unlockCode ==2) {
 			Time.timeScale = 1;
 			Application.LoadLevel("MissionSelection");
 			Resources.UnloadUnusedAssets();
@@ -114,9 +111,9 @@ public class MissionCompleteUIController : CommonUIController {
 		// Interstitial only when ads were not bought. It is sent by name to the Admob-tagged
 		// object and skipped if there is none.
 		if( AddsBought == 0 ) {
-			GameObject gameManager = GameObject.FindGameObjectWithTag("Admob");
-			if (gameManager != null) {
-					gameManager.SendMessage("ShowInterstitial");
+			GameObject admob = GameObject.FindGameObjectWithTag("Admob");
+			if (admob != null) {
+					admob.SendMessage("ShowInterstitial");
 			}
         }
 		
