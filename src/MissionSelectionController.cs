@@ -39,8 +39,7 @@ public class MissionSelectionController : MonoBehaviour {
 		// reverse.
 		tweener.gameObject.SetActive(true);
 		
-		int pointsTemp = Singleton<StoreManager>.Instance.GetTotalPoints();
-		points.text =pointsTemp+"";
+		points.text =Singleton<StoreManager>.Instance.GetTotalPoints()+"";
 		coins.text = Singleton<StoreManager>.Instance.GetCoinsCount().ToString();
 		
 		LoadMissions();
@@ -49,9 +48,9 @@ public class MissionSelectionController : MonoBehaviour {
 
 
 
-        GameObject gameManager = GameObject.FindGameObjectWithTag("Admob");
-		if (gameManager != null) {
-              gameManager.SendMessage("ShowBanner");
+        GameObject admob = GameObject.FindGameObjectWithTag("Admob");
+		if (admob != null) {
+              admob.SendMessage("ShowBanner");
 		}
 
         int AddsBought = PlayerPrefs.GetInt("AddsBought", 0);
