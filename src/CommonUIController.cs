@@ -11,9 +11,9 @@ public class CommonUIController : MonoBehaviour {
 		int adds = PlayerPrefs.GetInt("AddsBought",0);
 		if(adds == 0)
 		{
-			GameObject Admob = GameObject.FindGameObjectWithTag("Admob");
-	        if (Admob != null)
-			Admob.SendMessage("ShowInterstitial");
+			GameObject admob = GameObject.FindGameObjectWithTag("Admob");
+	        if (admob != null)
+			admob.SendMessage("ShowInterstitial");
 		}
 		
 		Singleton<GameController>.Instance.isPaused = false;
@@ -29,9 +29,9 @@ public class CommonUIController : MonoBehaviour {
 		int adds = PlayerPrefs.GetInt("AddsBought",0);
 		if(adds == 0)
 		{
-			GameObject Admob = GameObject.FindGameObjectWithTag("Admob");
-	        if (Admob != null)
-			Admob.SendMessage("ShowInterstitial");
+			GameObject admob = GameObject.FindGameObjectWithTag("Admob");
+	        if (admob != null)
+			admob.SendMessage("ShowInterstitial");
 		}
 		
 		Time.timeScale = 1f;
