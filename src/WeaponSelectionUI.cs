@@ -92,10 +92,6 @@ public class WeaponSelectionUI : MonoBehaviour
      		ShowSpecsAtCurrentIndex();
 			ShowBuyBtns();
 		}
-		else
-		{
-		
-		}
 	}
 	public void RightPressed()
 	{
@@ -107,25 +103,22 @@ public class WeaponSelectionUI : MonoBehaviour
      		ShowSpecsAtCurrentIndex();
 			ShowBuyBtns();
 		}
-		else
-		{
-		}
 	}
 	
 	public void BuyPressed()
 	{
-		int price=GetCurrentGunPrice();
+		int gunPrice=GetCurrentGunPrice();
 		int coins=StoreManager.Instance.GetCoinsCount();
 		if(Constants.isSoundOn())
 			audio.PlayOneShot(clickClip);
 		// A balance exactly equal to the price is enough to buy.
-		if(coins-price>=0)
+		if(coins-gunPrice>=0)
 		{
 			
-			StoreManager.Instance.DecrementCoins(price);
+			StoreManager.Instance.DecrementCoins(gunPrice);
 			// ShowBuyBtns reads this key to choose between the buy and ammo buttons.
 			PlayerPrefs.SetInt("unlockedGuns"+gunIndex,1);
-			totalCoinsLbl.text=(coins-price).ToString();
+			totalCoinsLbl.text=(coins-gunPrice).ToString();
 			buyBtn.SetActive(false);
 			bulletsBuybtn.SetActive(true);
 			setBulletsBuyBtn();
@@ -242,26 +235,26 @@ public class WeaponSelectionUI : MonoBehaviour
 	}
 	public int GetCurrentGunBulletsPrice()
 	{
-		int  bullets=0;
+		int  bulletsPrice=0;
 		switch(gunIndex)
 		{
 		case 0:
-			bullets=5;
+			bulletsPrice=5;
 			break;
 		case 1:
-			bullets=20;
+			bulletsPrice=20;
 			break;
 		case 2:
-			bullets=40;
+			bulletsPrice=40;
 			break;
 		case 3:
-			bullets=80;
+			bulletsPrice=80;
 			break;
 		case 4:
-			bullets=100;
+			bulletsPrice=100;
 			break;
 		}
-		return bullets;
+		return bulletsPrice;
 	}
 	public void BulletsBuyPressed()
 	{
